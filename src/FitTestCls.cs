@@ -252,9 +252,8 @@ namespace renravex
 
 			String d;
 			DateTime dt = DateTime.Today;
-			// Short date format follows the current culture, so saved dates differ between device
-			// locales.
-			d = dt.ToShortDateString();
+			// MM/dd/yy in any culture, the form FitTestRep1 reads.
+			d = pdb.getFormatedDate(dt);
 
 			// Commas delimit the record, so a comma inside User, the test name or data shifts
 			// every later field.

@@ -158,11 +158,10 @@ namespace renravex
 		
 		private void setStartDate (string wrkoutdate)
 		{
-			// Expects "MM/DD/YY" with fixed positions; "03/15/07" gives month 3, day 15, year 7.
-			// The year is used as written, so no century is added.
+			// Expects "MM/DD/YY" with fixed positions; "03/15/07" gives month 3, day 15, year 2007.
 			int mm = int.Parse(wrkoutdate.Substring(0,2));
 			int dd = int.Parse(wrkoutdate.Substring(3,2));
-			int yy = int.Parse(wrkoutdate.Substring(6,2));
+			int yy = 2000 + int.Parse(wrkoutdate.Substring(6,2));
 			startdate = new DateTime (yy, mm, dd);
 		}
 		

@@ -865,7 +865,7 @@ namespace renravex
 
         private void UpdPPMI_Click(object sender, System.EventArgs e)
         {
-            showimage();
+            list_workouts();
             MessageBox.Show("The list of pre-planned workouts has been updated.");
         }
 
@@ -887,10 +887,11 @@ namespace renravex
                 bool trialIsValid;
                 trialIsValid = trial2.CheckTrialPeriod();
                 // When the trial period is no longer valid, the form is closed and the rest of
-                // startup is skipped.
+                // startup is skipped. The close is queued, as the form can't close while it is
+                // still being created.
                 if (!trialIsValid)
                 {
-                    this.Close();
+                    this.BeginInvoke(new MethodInvoker(this.Close));
                     return;
                 }
 
@@ -1001,6 +1002,9 @@ namespace renravex
             }
 
             PrePlannedWorkoutForm pw1 = new PrePlannedWorkoutForm(cur_user, SelectedPrePlannedFile, eval_version.getEvalState());
+            // The form disposes itself when the file holds no techniques; its message ends it.
+            if (pw1.IsDisposed)
+                return;
             pw1.ShowDialog();
             pw1.Close();
             pw1.Dispose();

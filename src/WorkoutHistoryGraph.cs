@@ -542,8 +542,6 @@ namespace renravex
 					
 			WeightGraph.ResumeLayout ();
 			SetsRepsGraph.ResumeLayout ();
-
-			this.Show ();
 		}
 
 		/* WorkoutHistoryGraph_Load 
@@ -587,13 +585,15 @@ namespace renravex
 		{
 			// The technique list is rebuilt because only techniques with entries inside the new
 			// period are listed. The selection returns to the first item.
+			string howfarbacktogo = (string) durationCB.SelectedItem;
+			mygraph.sel_howfarback = howfarbacktogo;
+			startdate = mygraph.getStartDate (howfarbacktogo);
 			TechniqueNameCB.Items.Clear ();
 			data_loaded = false;
 			load_technique_from_hist (pdb.STRENGTHTRAINING_HIST_FILENAME);
 			load_technique_from_hist (pdb.STRENGTH_TRAINING_TODAY_FILENAME);
 			data_loaded = true;
 
-			string howfarbacktogo = (string) durationCB.SelectedItem;
 			display_data (howfarbacktogo);
 		}
 	} 

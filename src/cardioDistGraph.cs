@@ -358,17 +358,17 @@ namespace renravex {
                                     }
                                     mygraph.getLabel(dt);
                                     // A gap of more than one day since the previous shown record
-                                    // adds one zero per day of the gap, before this value. For
-                                    // example, records on the 1st and 4th give value, 0, 0, 0,
+                                    // adds one zero per missing day, before this value. For
+                                    // example, records on the 1st and 4th give value, 0, 0,
                                     // value.
                                     if (mygraph.sel_howfarback.Equals(mygraph.LAST7DAYS)) {
                                         if (!first_time) {
                                             TimeSpan ts = dt - prev_dt;
                                             int daygap = ts.Days;
                                             if (daygap > 1) {
-                                                for (int j = 0;j < daygap;j++) {
-                                                    dt = dt.AddDays(1);
-                                                    mygraph.getLabel(dt);
+                                                for (int j = 1;j < daygap;j++) {
+                                                    prev_dt = prev_dt.AddDays(1);
+                                                    mygraph.getLabel(prev_dt);
                                                     al.Add((double)0);
                                                     numitemscounted++;
                                                 }
@@ -489,7 +489,6 @@ namespace renravex {
             }
             graph1.YValues = ys;
             graph1.ResumeLayout();
-            this.Show();
         }
         private void cardioDistGraph_Load(object sender, System.EventArgs e)
         {

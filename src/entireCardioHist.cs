@@ -48,8 +48,8 @@ namespace renravex
 			}
 
 			cur_user = ucur_user;
-			// The title only gets the user name appended when the name equals NO_USER.
-			if (cur_user != null && cur_user.Equals(at.NO_USER)) {
+			// The title only gets the user name appended when it is a real user.
+			if (cur_user != null && !cur_user.Equals(at.NO_USER)) {
 				this.Text = "Cardio History "+cur_user;
 			}
 

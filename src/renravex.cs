@@ -164,6 +164,9 @@ namespace renravex {
 					cur_year = tmp;
 				}
 			}
+			if (labelstr != null && labelstr.Length > 0) {
+				last_label = labelstr;
+			}
 			return(labelstr);
 		}
 	}
@@ -185,7 +188,7 @@ namespace renravex {
 			}
 			cur_user = ucur_user;
 			if (cur_user != null) {
-				if (cur_user.Equals(localT.NO_USER)) {
+				if (!cur_user.Equals(localT.NO_USER)) {
 					this.Text = "Strength Training " + cur_user;
 				}
 			}
@@ -195,6 +198,7 @@ namespace renravex {
 			SortDirCB.SelectedIndex=0;
 			ColumnCB.SelectedIndex=0;
 			set_sort_order();
+			loading_data = false;
 		}
 
 		// build up a table for display
@@ -335,6 +339,10 @@ namespace renravex {
 		string SortOrder;
 		private void sortTable(string colName) {
 			if (loading_data) return;
+			// The headers "Eqpt" and "Wght" differ from their column names; the others match apart
+			// from case, which DataView sorting ignores.
+			if (colName == "Eqpt") colName = "equipment";
+			if (colName == "Wght") colName = "weight";
 			// Builds a DataView sort such as "Date DESC" from the combo or header text.
 			WorkoutHistTable.DefaultView.Sort = colName + " " + SortOrder;
 			smartGrid1.DataSource = WorkoutHistTable;
