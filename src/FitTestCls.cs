@@ -126,8 +126,6 @@ namespace renravex
 						else if (full_rec_cnt == 4)
 						{
 							entrydate = new String(tmp, 0, tmp_cnt);
-							// The reader is closed here only on success; the end-of-file path
-							// returns without closing it.
 							reader.Close();
 							return 0;
 						}
@@ -139,6 +137,7 @@ namespace renravex
 					}
                 
 				}
+				reader.Close();
 				return -1;
 
 			}
@@ -190,14 +189,13 @@ namespace renravex
 		}
 
 		/// <summary>
-		/// Converts the parsed value to centimetres. The units match is case-sensitive against
-		/// "CMs", so "CMS" as in the parseFitTstData example is not equal and goes through the inch
-		/// conversion. The value must be an integer string, or Int32.Parse throws.
+		/// Converts the parsed value to centimetres. The units match ignores case, so "CMS" as in
+		/// the parseFitTstData example is taken as centimetres too.
 		/// </summary>
 		private double getCM()
 		{
-			int val = System.Int32.Parse(ParsedDataGenericData);
-			if (ParsedDataUnits.Equals("CMs"))
+			double val = System.Double.Parse(ParsedDataGenericData);
+			if (ParsedDataUnits.Equals("CMs", StringComparison.OrdinalIgnoreCase))
 				return val;
 			metricCalc mc = new metricCalc();
 			double cms = mc.InchesToCMs(val);
@@ -450,12 +448,12 @@ namespace renravex
 		}
 
 		/// <summary>
-		/// The result is a double in centimetres, but the bands are integer ranges, so a fractional
-		/// value between two bands, such as 38.5 for a male aged 15 to 19, matches none and falls
-		/// through to "N/A".
+		/// The result is a double in centimetres and the bands are integer ranges, so it is rated by
+		/// its whole centimetres: 38.5 for a male aged 15 to 19 is in the 34 to 38 band.
 		/// </summary>
 		public String sitreach_norms(int age, String sex, double fit_test_result)
 		{
+			fit_test_result = Math.Floor(fit_test_result);
 
 			if (sex.Equals("Male"))
 			{
@@ -814,12 +812,12 @@ namespace renravex
 		}
 
 		/// <summary>
-		/// Result in centimetres from getCM. As with sit and reach, fractional values between
-		/// integer bands give "N/A". The male 30 to 39 group has no band between 39 and 40, so 39.5
-		/// also falls through.
+		/// Result in centimetres from getCM. As with sit and reach, it is rated by its whole
+		/// centimetres, so 39.5 for a male aged 30 to 39 is in the 31 to 39 band.
 		/// </summary>
 		public  String verticaljump_norms(int age, String sex, double fit_test_result)
 		{
+			fit_test_result = Math.Floor(fit_test_result);
 
 			if (sex.Equals("Male"))
 			{

@@ -255,8 +255,13 @@ namespace renravex
 										MainLineLbl = ftst.ParsedDataUnits;
 										GenericData = GenericData + " " + ftst.ParsedDataUnits;
 									} 
-									// ParsedDataSecs is "-1" when the result has no time part.
+									// ParsedDataSecs is "-1" when the result has no time part. Earlier
+									// results without one get a 0 seconds point, so each time stays
+									// beside its own result.
 									if (!ftst.ParsedDataSecs.Equals("-1")) {
+										while (Seconds_al.Count < GenericData_al.Count - 1) {
+											Seconds_al.Add(0.0);
+										}
 										Seconds_al.Add(double.Parse(ftst.ParsedDataSecs));
 										GenericData = GenericData + " in " + ftst.ParsedDataSecs + " seconds";
 									}
@@ -391,12 +396,12 @@ namespace renravex
 			// We don't have a row and col.  The first value will be the line it's plotting
 			// on.  The second value will be the date of the workout.
 			double [,] yvalues = new double [plotcnt,outer_max];
-			// Seconds_al is read at the same index as GenericData_al, so when plotcnt is 2 it must
-			// hold at least as many entries.
+			// Seconds_al is read at the same index as GenericData_al; the results after the last
+			// time have none, so they get 0.
 			for (int outer = 0; outer < outer_max; outer++) {
 				// Set the value for the current weight
 				yvalues[0, outer] = (double)GenericData_al[outer];
-				if (plotcnt == 2) {
+				if (plotcnt == 2 && outer < Seconds_al.Count) {
 					yvalues[1, outer] = (double)Seconds_al[outer];
 				}					
 			}

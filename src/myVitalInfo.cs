@@ -136,6 +136,8 @@ namespace renravex
                 fe.ToString();
                 MessageBox.Show("Birth year must be numeric","Invalid input.");
                 return;
+            }catch(OverflowException){
+                // byr_val stays 0, which the range check below refuses.
             }
 
             //VALIDATE BYR. Current range 100 years  >=10  <= current year
@@ -148,8 +150,8 @@ namespace renravex
             ppcDb pdb = new ppcDb();
             string tdate = pdb.getFormatedDate(DateTime.Today);
             // Record layout is sex, height in cm, birth year as typed, save date, then a trailing
-            // comma. Height goes in unrounded, for example 177.8.
-            string in_line = sex+","+htval+","+byr+","+tdate+",";
+            // comma. Height goes in unrounded with a point in any culture, for example 177.8.
+            string in_line = sex+","+htval.ToString(System.Globalization.CultureInfo.InvariantCulture)+","+byr+","+tdate+",";
 
             //delete file and save new
             pdb.DeleteFile(pdb.VITALINFOFILENAME);

@@ -46,10 +46,12 @@ namespace renravex.Tests
 			string date = new ppcDb().getFormatedDate(DateTime.Today), added;
 			using (Form1 form = Ui.MainForm()) {
 				string user = Ui.Get<string>(form, "cur_user");
-				// 15 inches is 38.1 cm: Excellent, where 15 cm would need improvement
+				// 12.7 inches is 32.258 cm: Good (28 to 32), where 12.7 cm would need improvement;
+				// 18 inches is 45.72 cm: Good (40 to 45)
 				var cases = new[] {
 					new { Test = "Push Ups", Step = Enter("30", null, null), Data = "30|N/A|-1|", Rating = "Excellent" },
-					new { Test = "Sit and Reach", Step = Enter("15", "Inches", null), Data = "15|Inches|-1|", Rating = "Excellent" },
+					new { Test = "Sit and Reach", Step = Enter("12.7", "Inches", null), Data = "12.7|Inches|-1|", Rating = "Good" },
+					new { Test = "Vertical Jump", Step = Enter("18", "Inches", null), Data = "18|Inches|-1|", Rating = "Good" },
 					new { Test = "Dash", Step = Enter("40", "Yards", "5.2"), Data = "40|Yards|5.2|", Rating = "N/A" },
 				};
 				foreach (var c in cases) {
@@ -59,6 +61,10 @@ namespace renravex.Tests
 					Assert.StartsWith("Data Saved|", msgs[0]);
 					Assert.Contains(c.Rating == "N/A" ? "Your data has been saved" : "your results are " + c.Rating, msgs[0]);
 				}
+				// units in upper case, as the parse example writes them, are centimetres too
+				var ft = new FitTestCls();
+				ft.save2db("Sit and Reach", user, "35|CMS|-1|");
+				Assert.Equal("Very Good", ft.Norms);
 			}
 		}
 

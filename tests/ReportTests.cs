@@ -210,11 +210,13 @@ namespace renravex.Tests
 		{
 			string today = new ppcDb().getFormatedDate(DateTime.Today);
 			Ui.Write("fittest_hist.dat", "NO User,Push Ups,20|N/A|-1|,Fair,01/05/24,",
-				"NO User,Sit Ups,40|N/A|-1|,Good,01/04/24,", "Ann,Push Ups,50|N/A|-1|,Excellent,01/03/24,");
-			Ui.Write("todays_fittest.dat", "NO User,Push Ups,30|N/A|-1|,Excellent," + today + ",");
+				"NO User,Sit Ups,40|N/A|-1|,Good,01/04/24,", "Ann,Push Ups,50|N/A|-1|,Excellent,01/03/24,",
+				"NO User,Dash,30|Yards|-1|,N/A,01/06/24,");
+			Ui.Write("todays_fittest.dat", "NO User,Push Ups,30|N/A|-1|,Excellent," + today + ",",
+				"NO User,Dash,40|Yards|5.2|,N/A," + today + ",", "NO User,Dash,45|Yards|-1|,N/A," + today + ",");
 			string[] rows = null;
 			string start = null, byNorm = null, byResult = null;
-			double[] chart = null;
+			double[] chart = null, dash = null, dashSecs = null;
 			Open("FitTestMI_Click", d => {
 				Ui.Get<ComboBox>(d, "FitTestCB").SelectedItem = "Push Ups";
 				rows = Rows(d);
@@ -222,12 +224,18 @@ namespace renravex.Tests
 				start = Ui.Get<Graph>(d, "graph1").XLabels[0];
 				byNorm = Order(d, () => Ui.Get<ComboBox>(d, "ColumnCB").SelectedItem = "Norm");
 				byResult = Order(d, () => Header(d, "Results"));
+				Ui.Get<ComboBox>(d, "FitTestCB").SelectedItem = "Dash";
+				dash = Bars(d, "graph1");
+				dashSecs = Bars(d, "graph1", 1);
 			});
 			Assert.Equal(new[] { "20|Fair|01/05/24", "30|Excellent|" + today }, rows);
 			Assert.Equal(R(0, 20, 30), chart);
 			Assert.Equal(new DateTime(2024, 1, 5).ToShortDateString(), start);
 			Assert.Equal("30,20", byNorm);
 			Assert.Equal("20,30", byResult);
+			// results without a time get no seconds; the time stays beside its own result
+			Assert.Equal(R(0, 30, 40, 45), dash);
+			Assert.Equal(R(0, 0, 5.2, 0), dashSecs);
 		}
 
 		[Fact]

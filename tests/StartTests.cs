@@ -30,13 +30,20 @@ namespace renravex.Tests
 		[Fact]
 		public void FirstStartAsksForVitalInfoAndSavesItInCentimetres()
 		{
-			var form = new Form1();
-			form.eval_version.setEvalVersionState(false);
-			var messages = Ui.Run(() => form.Show(), VitalInfo("1990"));
-			Assert.Equal(new[] { "Data Saved.|Your information has been saved." }, messages);
-			Assert.Equal("Male,177.8,1990," + DateTime.Today.ToString("MM/dd/yy", System.Globalization.CultureInfo.InvariantCulture) + ",\n",
-				Ui.Read("vitalinfo.dat"));
-			form.Dispose();
+			// a culture whose decimal separator is the comma that ends the fields
+			var was = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try {
+				var form = new Form1();
+				form.eval_version.setEvalVersionState(false);
+				var messages = Ui.Run(() => form.Show(), VitalInfo("1990"));
+				Assert.Equal(new[] { "Data Saved.|Your information has been saved." }, messages);
+				Assert.Equal("Male,177.8,1990," + DateTime.Today.ToString("MM/dd/yy", System.Globalization.CultureInfo.InvariantCulture) + ",\n",
+					Ui.Read("vitalinfo.dat"));
+				form.Dispose();
+			} finally {
+				System.Threading.Thread.CurrentThread.CurrentCulture = was;
+			}
 		}
 
 		[Fact]
@@ -44,7 +51,7 @@ namespace renravex.Tests
 		{
 			var form = Ui.MainForm();
 			string saved = Ui.Read("vitalinfo.dat");
-			foreach (string year in new[] { "", "19x0", "1850" }) {
+			foreach (string year in new[] { "", "19x0", "1850", "99999999999" }) {
 				var messages = Ui.Run(() => Ui.Call(form, "UpdVitalInfoMI_Click"), VitalInfo(year));
 				Assert.Single(messages);
 				Assert.StartsWith("Invalid input.|", messages[0]);
