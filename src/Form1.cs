@@ -122,9 +122,10 @@ namespace renravex
         /// <returns></returns>
         string getFirstUser()
         {
+            StreamReader tr = null;
             try
             {
-                StreamReader tr = new StreamReader(pdb.getDbDir("users.dat"));
+                tr = new StreamReader(pdb.getDbDir("users.dat"));
                 char[] buf = new char[50];
                 int i = 0;
                 while (tr.Peek() >= 0)
@@ -143,9 +144,12 @@ namespace renravex
                     }
                     i++;
                 }
+                tr.Close();
             }
             catch
             {
+                if (tr != null)
+                    tr.Close();
                 return at.NO_USER;
             }
 
@@ -318,7 +322,10 @@ namespace renravex
 			Assembly a = Assembly.GetExecutingAssembly();
 
 			Bitmap mybmp = new Bitmap(a.GetManifestResourceStream(nowshowingimage));
+			Image oldbmp = pictureBox1.Image;
 			pictureBox1.Image = mybmp;
+			if (oldbmp != null)
+				oldbmp.Dispose();
 		}
 
 		/// <summary>

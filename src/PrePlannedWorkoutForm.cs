@@ -57,9 +57,10 @@ namespace renravex
 			if (at.equipmentName.Equals("DESCR")) {
 				cur_tech_idx++;
 				if (cur_tech_idx >= alltechs.Techniques.Count) {
-					// A DESCR record at the end leaves the index on the last item and returns
-					// without redrawing.
-					cur_tech_idx = alltechs.Techniques.Count - 1;
+					// A DESCR record at the end puts the index back on the technique still shown,
+					// the last one.
+					cur_tech_idx = Math.Max(alltechs.Techniques.Count - 2, 0);
+					MessageBox.Show("You are done - this was the last technique.","Workout Completed.");
 					return;
 				}
 				at = (aTechnique) alltechs.Techniques[cur_tech_idx];

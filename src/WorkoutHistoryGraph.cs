@@ -54,7 +54,7 @@ namespace renravex
 			durationCB.Items.Add (mygraph.ETERNITY);
 			// Setting the index raises durationCB_SelectedIndexChanged here in the constructor,
 			// which loads techniques, draws the first chart and sets data_loaded, so the Load
-			// handler then returns early.
+			// handler then returns early unless no technique was found.
 			durationCB.SelectedIndex = 0; //select last 7 and display
 			mygraph.sel_howfarback = mygraph.LAST7DAYS; 
 		}
@@ -437,11 +437,16 @@ namespace renravex
 									if (username.Equals (cur_user) || ((cur_user == null) && username.Equals (amyTechnique.NO_USER))) { 
 
 										mygraph.getLabel (thisday);
-										// Each matching row adds exactly one value to each of the
-										// three lists, so they always have the same length.
-										add_to_chart (amyTechnique.Sets, sets_al);
-										add_to_chart (amyTechnique.Reps, reps_al);
-										add_to_chart (amyTechnique.WeightValue, weight_al);
+										// The row's three values are converted before any is added,
+										// so a value that is not a number adds none and the three
+										// lists always have the same length.
+										ArrayList row = new ArrayList ();
+										add_to_chart (amyTechnique.Sets, row);
+										add_to_chart (amyTechnique.Reps, row);
+										add_to_chart (amyTechnique.WeightValue, row);
+										sets_al.Add (row [0]);
+										reps_al.Add (row [1]);
+										weight_al.Add (row [2]);
 									} // if current user
 								} // if in right timeframe
 							} // if right technique
@@ -550,8 +555,8 @@ namespace renravex
 		private void WorkoutHistoryGraph_Load(object sender, System.EventArgs e)
 		{
 			// This is true when the constructor's duration selection has already loaded and drawn
-			// everything.
-			if (data_loaded) {
+			// everything; with no technique listed the load runs on to say there is no data.
+			if (data_loaded && TechniqueNameCB.Items.Count > 0) {
 				return;
 			}
 

@@ -48,7 +48,7 @@ namespace renravex
             this.workout_date = null;
         }
 
-        public int save2db(string user,string errmsg){
+        public int save2db(string user,ref string errmsg){
             string filename;
             System.IO.StreamWriter sw;
             string line;

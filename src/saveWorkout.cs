@@ -457,9 +457,8 @@ namespace renravex
 			at.Sets = (string)SetCB.SelectedItem;
 			at.Reps = (string)RepsCB.SelectedItem;
 			sql_str = "";
-			// Nonzero return from save2db means failure; sql_str is passed by value and stays
-			// empty here.
-			if (at.save2db(cur_user, sql_str) == 0) {
+			// Nonzero return from save2db means failure; sql_str then holds its message.
+			if (at.save2db(cur_user, ref sql_str) == 0) {
 				MessageBox.Show("Workout Saved.", "Workout Saved");
 			}
 			else {

@@ -73,12 +73,13 @@ namespace renravex.Tests
 				Ui.Get<Button>(dlg, "NextTechBut").PerformClick();
 				shown[1] = title();
 				Assert.False(Ui.Get<Button>(dlg, "ViewVideoBut").Enabled);
-				Ui.Get<Button>(dlg, "SaveBut").PerformClick();
 				Ui.Get<Button>(dlg, "NextTechBut").PerformClick();
 				shown[2] = title();
+				// past the last technique, onto the description record and beyond
 				Ui.Get<Button>(dlg, "NextTechBut").PerformClick();
 				Ui.Get<Button>(dlg, "NextTechBut").PerformClick();
 				shown[3] = title();
+				Ui.Get<Button>(dlg, "SaveBut").PerformClick();
 			}, save => {
 				Ui.Get<ComboBox>(save, "SetCB").SelectedItem = "3";
 				Ui.Get<ComboBox>(save, "RepsCB").SelectedItem = "10";
@@ -88,16 +89,17 @@ namespace renravex.Tests
 			});
 			Environment.SetEnvironmentVariable("PATH", path);
 			Assert.Equal(new[] { "Bicep Curl", "Squat", "Leg Curl", "Leg Curl" }, shown);
-			Assert.Equal(new[] { "First technique.|This is the first technique in the workout.", "Workout Saved|Workout Saved.",
-				"Workout Completed.|You are done - this was the last technique." }, messages);
+			Assert.Equal(new[] { "First technique.|This is the first technique in the workout.",
+				"Workout Completed.|You are done - this was the last technique.",
+				"Workout Completed.|You are done - this was the last technique.", "Workout Saved|Workout Saved." }, messages);
 			for (int i = 0; i < 50 && !File.Exists(Path.Combine(bin, "wmplayer.exe.log")); i++)
 				System.Threading.Thread.Sleep(100);
 			Assert.Equal(Ui.Path("curl.wmv"), File.ReadAllText(Path.Combine(bin, "wmplayer.exe.log")).Trim());
-			Assert.Equal("NO User,Squat,100,LBs,3,10,Barbell," + new ppcDb().getTodayDate() + ",\n", Ui.Read("todays_workout.dat"));
+			Assert.Equal("NO User,Leg Curl,100,LBs,3,10,Machine," + new ppcDb().getTodayDate() + ",\n", Ui.Read("todays_workout.dat"));
 
 			Ui.Run(() => Ui.Call(form, "StTrnHistMI_Click"), hist => {
 				DataGridView grid = (DataGridView)Ui.Get<Control>(hist, "smartGrid1").Controls[0];
-				Assert.Equal("Squat", grid.Rows[0].Cells[0].Value);
+				Assert.Equal("Leg Curl", grid.Rows[0].Cells[0].Value);
 				Assert.Equal("100 LBs", grid.Rows[0].Cells[4].Value);
 			});
 			form.Dispose();

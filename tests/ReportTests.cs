@@ -187,10 +187,11 @@ namespace renravex.Tests
 		public void StrengthGraphListsBothTechniquesAndChartsTheChosenOne()
 		{
 			Ui.Write("workout_hist.dat", "NO User,Squat,100,LBs,3,10,Barbell," + Day(-2) + ",",
-				"NO User,Curl,30,LBs,2,12,Dumbbell," + Day(-1) + ",", "Ann,Bench,90,LBs,5,5,Bench," + Day(-1) + ",");
+				"NO User,Curl,30,LBs,2,12,Dumbbell," + Day(-1) + ",", "Ann,Bench,90,LBs,5,5,Bench," + Day(-1) + ",",
+				"NO User,Row,50,LBs,3,x,Machine," + Day(-1) + ",", "NO User,Dips,0,LBs,3,10,Bar," + Day(-100) + ",");
 			Ui.Write("todays_workout.dat", "NO User,Squat,110,LBs,3,8,Barbell," + new ppcDb().getTodayDate() + ",");
-			string[] list = null;
-			double[][] squat = null, curl = null;
+			string[] list = null, all = null;
+			double[][] squat = null, curl = null, row = null;
 			Func<Form, double[][]> charts = d => new[] { Bars(d, "WeightGraph"), Bars(d, "SetsRepsGraph", 0), Bars(d, "SetsRepsGraph", 1) };
 			Open("StrTrnGrphMI_Click", d => {
 				ComboBox cb = Ui.Get<ComboBox>(d, "TechniqueNameCB");
@@ -198,11 +199,18 @@ namespace renravex.Tests
 				squat = charts(d);
 				cb.SelectedItem = "Curl";
 				curl = charts(d);
+				cb.SelectedItem = "Row";
+				row = charts(d);
+				Ui.Get<ComboBox>(d, "durationCB").SelectedItem = "Eternity...";
+				all = cb.Items.Cast<string>().ToArray();
 			});
-			Assert.Equal(new[] { "Squat", "Curl" }, list);
+			Assert.Equal(new[] { "Squat", "Curl", "Row" }, list);
+			Assert.Equal(new[] { "Squat", "Curl", "Row", "Dips" }, all);
 			// weight; reps; sets, each after the opening zero
 			Assert.Equal(new[] { R(0, 100, 110), R(0, 10, 8), R(0, 3, 3) }, squat);
 			Assert.Equal(new[] { R(0, 30), R(0, 12), R(0, 2) }, curl);
+			// a row whose reps are not a number is left out of all three
+			Assert.Equal(new[] { R(0), R(0), R(0) }, row);
 		}
 
 		[Fact]
