@@ -175,9 +175,15 @@ namespace renravex {
         string sel_units;
         /// <summary>
         /// This is the earliest date shown. For ETERNITY, getWorkoutHist replaces it with the date
-        /// of the first record in the file.
+        /// of the first record in the history file, or in today's file when the history has none.
         /// </summary>
         DateTime startdate;
+        /// <summary>
+        /// The day of the last bar and whether a record was read yet, kept across both files of
+        /// one chart.
+        /// </summary>
+        DateTime prev_dt;
+        bool first_time;
         public cardioDistGraph(string ucur_user, 
                             bool uis_eval_version, 
                             bool ushow_distance)
@@ -275,9 +281,9 @@ namespace renravex {
         }
 
         /// <summary>
-        /// Appends one bar value per matching record in filename to al. It returns without change
-        /// when getDbDir gives null. Any exception ends the read, and the values added so far are
-        /// kept.
+        /// Appends one bar value per matching record in filename to al, after the bars of the file
+        /// read before it. It returns without change when getDbDir gives null. Any exception ends
+        /// the read, and the values added so far are kept.
         /// </summary>
         public void getWorkoutHist(ArrayList al, string filename)
         {
@@ -285,7 +291,6 @@ namespace renravex {
             if (file_name == null) return;
             System.IO.StreamReader srX = null;
             double dvalue = 0;
-            DateTime prev_dt = startdate;
             
             try {
                 srX = new System.IO.StreamReader(file_name);
@@ -295,7 +300,6 @@ namespace renravex {
 
                 int lcount = 0;
                 int fieldcount = 0;
-                int numitemscounted = 0;
                 aTechnique at = new aTechnique();
 
                 string username = null;
@@ -303,9 +307,6 @@ namespace renravex {
                 string distance = null;
                 string units = null;
                 string dateX = null;
-                bool first_time = true;
-
-                mygraph.init();
                 
                 // Records hold six comma-separated fields: user, an unused field, distance, units,
                 // duration and a yyyy?MM?dd date. The date also ends with a comma. The line break
@@ -370,14 +371,12 @@ namespace renravex {
                                                     prev_dt = prev_dt.AddDays(1);
                                                     mygraph.getLabel(prev_dt);
                                                     al.Add((double)0);
-                                                    numitemscounted++;
                                                 }
                                             }
                                         }
                                         prev_dt = dt;
                                     }
                                     al.Add((double) dvalue);
-                                    numitemscounted++;
                                 }
                             }
                             first_time = false;
@@ -387,38 +386,9 @@ namespace renravex {
                         lcount++;
                     }
                 }
-                // Pads to seven bars. The count covers only this file, so each call pads on its
-                // own.
-                if (mygraph.sel_howfarback.Equals(mygraph.LAST7DAYS)) {
-                    if (numitemscounted < 7) {
-                        int nmore = 7 - numitemscounted;
-                        for (int j = 0;j < nmore;j++) {
-                            prev_dt = prev_dt.AddDays(1);
-                            mygraph.getLabel(prev_dt);
-                            al.Add((double)0);
-                        }
-                    }
-                }
-                // Adds one closing zero bar once mygraph has produced a label. The catch block
-                // repeats this so that a failed read ends the list the same way.
-                if ((mygraph.sel_howfarback.Equals(mygraph.LAST6MONTHS)) ||
-                    (mygraph.sel_howfarback.Equals(mygraph.LASTYEAR)) ||
-                    (mygraph.sel_howfarback.Equals(mygraph.ETERNITY))) {
-                    if (mygraph.last_label != null) {
-                        al.Add((double)0);
-                    }
-                }
-                
                 srX.Close();
             } catch {
                 if (srX != null) {
-                    if ((mygraph.sel_howfarback.Equals(mygraph.LAST6MONTHS)) ||
-                        (mygraph.sel_howfarback.Equals(mygraph.LASTYEAR)) ||
-                        (mygraph.sel_howfarback.Equals(mygraph.ETERNITY))) {
-                        if (mygraph.last_label != null) {
-                            al.Add((double)0);
-                        }
-                    }
                     srX.Close();
                 }
             }
@@ -456,6 +426,10 @@ namespace renravex {
             sel_units = units;
             ArrayList calories_burned = new ArrayList();
             calories_burned.Clear();
+            // Both files make one series of bars.
+            mygraph.init();
+            first_time = true;
+            prev_dt = startdate;
             if (is_eval_version) {
                 getWorkoutHist(calories_burned, pdb.CARDIO_DEMO_HIST_FILENAME);
             } else {
@@ -463,6 +437,25 @@ namespace renravex {
             }
             // Today's log is read after the history, so its bars come last.
             getWorkoutHist(calories_burned, pdb.CARDIO_TODAY_FILENAME);
+            // Pads to seven bars, counting the bars of both files.
+            if (mygraph.sel_howfarback.Equals(mygraph.LAST7DAYS)) {
+                if (calories_burned.Count < 7) {
+                    int nmore = 7 - calories_burned.Count;
+                    for (int j = 0;j < nmore;j++) {
+                        prev_dt = prev_dt.AddDays(1);
+                        mygraph.getLabel(prev_dt);
+                        calories_burned.Add((double)0);
+                    }
+                }
+            }
+            // Adds one closing zero bar once mygraph has produced a label.
+            if ((mygraph.sel_howfarback.Equals(mygraph.LAST6MONTHS)) ||
+                (mygraph.sel_howfarback.Equals(mygraph.LASTYEAR)) ||
+                (mygraph.sel_howfarback.Equals(mygraph.ETERNITY))) {
+                if (mygraph.last_label != null) {
+                    calories_burned.Add((double)0);
+                }
+            }
             int numdays = calories_burned.Count;
             graph1.SuspendLayout();
             graph1.Title.Text = this.Text;

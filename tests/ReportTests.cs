@@ -76,14 +76,15 @@ namespace renravex.Tests
 		[Fact]
 		public void CardioDurationGraphShowsMinutesPerDay()
 		{
-			Ui.Write("cardio_hist.dat", "NO User,Bike,20,KM,1:05:00," + Day(-3) + ",",
-				"Ann,Run,5,Miles,0:40:00," + Day(0) + ",", "NO User,Run,3.1,Miles,0:25:30," + Day(0) + ",");
+			Ui.Write("cardio_hist.dat", "NO User,Bike,20,KM,1:05:00," + Day(-3) + ",", "Ann,Run,5,Miles,0:40:00," + Day(0) + ",");
+			Ui.Write("todays_cardio.dat", "NO User,Run,3.1,Miles,0:25:30," + Day(0) + ",");
 			double[] week = null, month = null;
 			Open("CardioDurMI_Click", d => {
 				week = Bars(d, "graph1");
 				Ui.Get<ComboBox>(d, "durationCB").SelectedIndex = 1;
 				month = Bars(d, "graph1");
 			});
+			// one week of bars over both files
 			Assert.Equal(R(65, 0, 0, 25, 0, 0, 0), week);
 			Assert.Equal(R(65, 25), month);
 		}
@@ -112,14 +113,19 @@ namespace renravex.Tests
 		public void DistanceGraphEndsLongPeriodsWithZeroBar()
 		{
 			Ui.Write("cardio_hist.dat", "NO User,Run,3,Miles,0:25:30," + Day(-2) + ",");
+			Ui.Write("todays_cardio.dat", "NO User,Run,2,Miles,0:20:00," + Day(0) + ",");
 			var shown = new double[3][];
+			string start = null;
 			Open("CardioDistMI_Click", d => {
 				for (int i = 0; i < 3; i++) {
 					Ui.Get<ComboBox>(d, "durationCB").SelectedIndex = 2 + i;
 					shown[i] = Bars(d, "graph1");
 				}
+				start = Ui.Get<Graph>(d, "graph1").XLabels[0];
 			});
-			Assert.All(shown, s => Assert.Equal(R(3, 0), s));
+			Assert.All(shown, s => Assert.Equal(R(3, 2, 0), s));
+			// Eternity starts at the first record
+			Assert.Equal(DateTime.Today.AddDays(-2).ToShortDateString(), start);
 		}
 
 		[Fact]
