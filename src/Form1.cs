@@ -193,7 +193,7 @@ namespace renravex
                     {
                         if (PrePlannedWorkoutsTreeView.Nodes[k].Text.Equals(shortdescr))
                         {
-                            System.Windows.Forms.TreeNode tn = (System.Windows.Forms.TreeNode)PrePlannedWorkoutsTreeView.Nodes[k];
+                            System.Windows.Forms.TreeNode tn = PrePlannedWorkoutsTreeView.Nodes[k];
                             tn.Nodes.Add(rgFiles[i].Name);
                             found = true;
                             break;
@@ -207,8 +207,7 @@ namespace renravex
 
                         // The node that was just added is at index j-1, because j was incremented
                         // right after the Add.
-                        System.Windows.Forms.TreeNode tn = (System.Windows.Forms.TreeNode)
-                                    PrePlannedWorkoutsTreeView.Nodes[j-1];
+                        System.Windows.Forms.TreeNode tn = PrePlannedWorkoutsTreeView.Nodes[j-1];
                         tn.Nodes.Add(rgFiles[i].Name);
 
                     }

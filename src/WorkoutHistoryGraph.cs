@@ -351,10 +351,10 @@ namespace renravex
 			// Any other non-numeric text makes double.Parse throw. The caller's catch then stops
 			// reading that file.
 			if ((data_point_str == null) || (data_point_str.Equals ("NULL"))) {
-				data_point_val = (double) 0;
+				data_point_val = 0;
 			}
 			else {
-				data_point_val = (double) double.Parse (data_point_str);
+				data_point_val = double.Parse (data_point_str);
 			}
 
 			al.Add (data_point_val);

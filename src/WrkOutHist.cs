@@ -87,7 +87,7 @@ namespace renravex
 
 					if (in_buf[k] == ',') {
 						curcol ++;
-						in_buf[k] = (char)'\0';
+						in_buf[k] = '\0';
 
 						if (curcol == 1) {
 							int offset = 0;
@@ -168,7 +168,7 @@ namespace renravex
 			values.Add(weight);
 			values.Add(wdate);
 			Row t;
-			t=new Row((System.Collections.IList)values, columnNames);
+			t=new Row(values, columnNames);
 			smartGrid1.Rows.Add(t);
 
 		}

@@ -376,7 +376,7 @@ namespace renravex {
                                         }
                                         prev_dt = dt;
                                     }
-                                    al.Add((double) dvalue);
+                                    al.Add(dvalue);
                                 }
                             }
                             first_time = false;

@@ -67,8 +67,8 @@ namespace renravex
 
 			// Setting these indexes fires the SelectedIndexChanged handlers, which return early
 			// because loading_data is still true.
-			this.SortDirCB.SelectedIndex = (int)(0);
-			this.ColumnCB.SelectedIndex = (int)(0);
+			this.SortDirCB.SelectedIndex = 0;
+			this.ColumnCB.SelectedIndex = 0;
 
 			// Called directly as well, because SortOrder must be set before the first sort and the
 			// handler call above exits early.
@@ -137,7 +137,7 @@ namespace renravex
 
 					if (in_buf[k] == ',') {
 						curcol ++;
-						in_buf[k] = (char)'\0';
+						in_buf[k] = '\0';
 
 						if (curcol == 1) {
 							int offset = 0;

@@ -119,7 +119,7 @@ namespace renravex
                 feet_val = bigunit_val*12;
                 inches_val = feet_val + smallunit_val;
                 // Example: 5 ft 10 in gives 5*12 + 10 = 70 in, and 70*2.54 = 177.8 cm.
-                htval = (double)inches_val*2.54;
+                htval = inches_val*2.54;
             }
             string byr = this.BirthYrTF.Text;
             if(byr == null || byr.Length <= 0){

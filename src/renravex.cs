@@ -87,7 +87,7 @@ namespace renravex {
 		public string getDow(DateTime dstamp) {
 			// Matches the English day names that DayOfWeek.ToString gives and maps each to a
 			// two-letter label.
-			string tmp2 = ((object)dstamp.DayOfWeek).ToString();
+			string tmp2 = dstamp.DayOfWeek.ToString();
 			string dowstr = null;
 			if (tmp2.Equals("Monday")) {
 				dowstr = "Mo";
