@@ -156,11 +156,10 @@ namespace renravex
 			// FormatException is caught, so null or out-of-range input still throws.
 			try
 			{
-				Double d = Double.Parse(data);
+				Double.Parse(data);
 			}
-			catch (System.FormatException e)
+			catch (System.FormatException)
 			{
-				e.ToString();
 				return false;
 			}
 			return true;
@@ -198,8 +197,7 @@ namespace renravex
 			if (ParsedDataUnits.Equals("CMs", StringComparison.OrdinalIgnoreCase))
 				return val;
 			metricCalc mc = new metricCalc();
-			double cms = mc.InchesToCMs(val);
-			return cms;
+			return mc.InchesToCMs(val);
 		}
 
 		/// <summary>
@@ -248,18 +246,14 @@ namespace renravex
 				Norms = verticaljump_norms(age, sex, cms); 
 			}
 
-			String d;
-			DateTime dt = DateTime.Today;
 			// MM/dd/yy in any culture, the form FitTestRep1 reads.
-			d = pdb.getFormatedDate(dt);
+			String d = pdb.getFormatedDate(DateTime.Today);
 
 			// Commas delimit the record, so a comma inside User, the test name or data shifts
 			// every later field.
 			String tstData = User+","+FitTst+","+data+","+Norms+","+d+",";
 
-			int retval=pdb.savedata(pdb.FITTEST_TODAY_FILENAME, tstData);
-
-			return retval;
+			return pdb.savedata(pdb.FITTEST_TODAY_FILENAME, tstData);
 
 
 		}

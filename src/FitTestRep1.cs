@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using renravex;
 using Resco.Controls.SmartGrid;
 using Mooseworks.GI;
 
@@ -138,7 +137,7 @@ namespace renravex
 			}
 			// colName comes from a combo box item or a grid header text, so it must match a
 			// DataTable column name.
-			FitTestHistTable.DefaultView.Sort = colName + " " + SortOrder;;
+			FitTestHistTable.DefaultView.Sort = colName + " " + SortOrder;
 			smartGrid1.DataSource = FitTestHistTable;
 		}
 			

@@ -482,9 +482,6 @@ namespace renravex
 			ArrayList sets_al = new ArrayList ();
 			ArrayList reps_al = new ArrayList ();
 			ArrayList weight_al = new ArrayList ();
-			sets_al.Clear ();
-			reps_al.Clear ();
-			weight_al.Clear ();
 			// Each list starts with a zero point, so the arrays below are never empty, even when
 			// no row matches.
 			sets_al.Add ((double) 0);

@@ -323,8 +323,6 @@ namespace renravex {
                             if (lbuf[0] == '\r' || lbuf[0] == '\n') istart++;
                             if (lbuf[1] == '\r' || lbuf[1] == '\n') istart++;
                             username = new string(lbuf, istart, lcount - istart);
-                        } else if (fieldcount == 2) {
-                            new string(lbuf,0,lcount);
                         } else if (fieldcount == 3) {
                             distance = new string(lbuf,0,lcount);
                         } else if (fieldcount == 4) {
@@ -425,7 +423,6 @@ namespace renravex {
             startdate = mygraph.getStartDate(howfarbacktogo);
             sel_units = units;
             ArrayList calories_burned = new ArrayList();
-            calories_burned.Clear();
             // Both files make one series of bars.
             mygraph.init();
             first_time = true;

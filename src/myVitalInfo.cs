@@ -130,10 +130,7 @@ namespace renravex
             int byr_val = 0;
             try{
                 byr_val = int.Parse(byr);
-            }catch(FormatException fe){
-                // This call only references fe. The handler's work is the message box that
-                // follows.
-                fe.ToString();
+            }catch(FormatException){
                 MessageBox.Show("Birth year must be numeric","Invalid input.");
                 return;
             }catch(OverflowException){

@@ -52,9 +52,7 @@ namespace renravex {
 			result = result.Subtract(half_dur); // the amount of time to sub from start
 
 			// figure out when midpt occurs.
-			DateTime dsttmp = DateTime.Today-result;
-
-			return(dsttmp);
+			return(DateTime.Today-result);
 		}
 
 		/// <summary>
@@ -186,7 +184,6 @@ namespace renravex {
 				MessageBox.Show("The desktop version of this product includes more detailed reports with more fields and more options (including the ability to Print  & export the data to other applications).",
 						"Evaluation Version");
 			}
-			cur_user = ucur_user;
 			if (cur_user != null) {
 				if (!cur_user.Equals(localT.NO_USER)) {
 					this.Text = "Strength Training " + cur_user;

@@ -438,9 +438,8 @@ namespace renravex
 			// the technique.
 			at.WeightValue = WeightTF.Text;
 			try {
-				// Only whole numbers pass, so the weight must be digits only and fit in an int;
-				// the parsed value is discarded.
-				int i = System.Int32.Parse(at.WeightValue);
+				// Only whole numbers pass, so the weight must be digits only and fit in an int.
+				System.Int32.Parse(at.WeightValue);
 			}
 			catch {
 				MessageBox.Show("numeric value for weight required.", "Invalid Input.");
