@@ -438,7 +438,7 @@ namespace renravex
 			}
 
 			// Reached only if no band in the matched age group fires.
-			return "N/A";
+			return NOT_AVAIL;
 		}
 
 		/// <summary>
@@ -620,7 +620,7 @@ namespace renravex
 					return "Age out of range";
 			}
 			// Also reached for fractional results that fall in the gap between two integer bands.
-			return "N/A";
+			return NOT_AVAIL;
 
 		}
 
@@ -801,7 +801,7 @@ namespace renravex
 				else
 					return "Age out of range";
 			}
-			return "N/A";
+			return NOT_AVAIL;
 
 		}
 
@@ -984,7 +984,7 @@ namespace renravex
 					return "Age out of range";
 			}
 			// Reached for results between bands or a gap in a table.
-			return "N/A";
+			return NOT_AVAIL;
 
 		}
 

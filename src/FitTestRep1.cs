@@ -387,7 +387,7 @@ namespace renravex
 				graph1.Plots[1].Name = "Seconds";
 				plotcnt = 2;
 			} else {
-				graph1.Plots[1].Name = "N/A";
+				graph1.Plots[1].Name = ftst.NOT_AVAIL;
 			}
 			
 			graph1.XAxisAutoScale = true;

@@ -254,7 +254,7 @@ namespace renravex {
             meters = double.Parse(distance);
             metricCalc mycalc = new metricCalc();
                 if (sel_units.Equals(MILES)) {
-                if (units.Equals("KM")) {
+                if (units.Equals(KM)) {
                 double miles = mycalc.MetersToMiles(meters * 1000);
                     return miles;
                 } else if (units.Equals("Yards")) {
@@ -267,7 +267,7 @@ namespace renravex {
                 } else {
                     return meters;
                 }
-            } else if (units.Equals("Miles")) {
+            } else if (units.Equals(MILES)) {
                 meters = mycalc.MilesToMeters(meters);
                 return meters/1000;
             } else if (units.Equals("Yards")) {
