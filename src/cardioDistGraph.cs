@@ -227,19 +227,18 @@ namespace renravex {
             if (duration.Equals("00:00:00")) return 0;
             int len = duration.Length;
             int dindex = 0;
-            int mincount = 0;
-            int seccount = 0;
+            int hours = 0;
+            int minutes = 0;
             for (dindex = 0; dindex < len; dindex++) {
                 if (duration[dindex] == ':') {
-                    mincount = int.Parse(duration.Substring(0,dindex));
+                    hours = int.Parse(duration.Substring(0,dindex));
                     break;
                 }
             }
             // For example, "12:34:56" gives 12 * 60 + 34 = 754.
-            seccount = int.Parse(duration.Substring(dindex+1, 2));
-            int hseccount = int.Parse(duration.Substring(dindex+4, 2));
-            double minssec = (mincount * 60) + seccount;
-            return minssec;
+            minutes = int.Parse(duration.Substring(dindex+1, 2));
+            int seconds = int.Parse(duration.Substring(dindex+4, 2));
+            return (hours * 60) + minutes;
 
         }
         /// <summary>
@@ -249,34 +248,28 @@ namespace renravex {
         /// </summary>
         double getDistance(string distance, string units)
         {
-            double meters = 0;
+            double dist = 0;
             if (distance == null || distance.Equals("NULL")) return 0;
-            meters = double.Parse(distance);
+            dist = double.Parse(distance);
             metricCalc mycalc = new metricCalc();
-                if (sel_units.Equals(MILES)) {
+            if (sel_units.Equals(MILES)) {
                 if (units.Equals(KM)) {
-                double miles = mycalc.MetersToMiles(meters * 1000);
-                    return miles;
+                    return mycalc.MetersToMiles(dist * 1000);
                 } else if (units.Equals("Yards")) {
-                    double meters2 = mycalc.YardsToMeters(meters);
-                    double miles = mycalc.MetersToMiles(meters2);
-                    return miles;
+                    return mycalc.MetersToMiles(mycalc.YardsToMeters(dist));
                 } else if (units.Equals("Meters")) {
-                    double miles = mycalc.MetersToMiles(meters);
-                    return miles;
+                    return mycalc.MetersToMiles(dist);
                 } else {
-                    return meters;
+                    return dist;
                 }
             } else if (units.Equals(MILES)) {
-                meters = mycalc.MilesToMeters(meters);
-                return meters/1000;
+                return mycalc.MilesToMeters(dist)/1000;
             } else if (units.Equals("Yards")) {
-                meters = mycalc.YardsToMeters(meters);
-                return meters/1000;
+                return mycalc.YardsToMeters(dist)/1000;
             } else if (units.Equals("Meters")) {
-                return meters / 1000;
+                return dist / 1000;
             } else {
-                return meters;
+                return dist;
             }
         }
 
@@ -289,11 +282,11 @@ namespace renravex {
         {
             string file_name = pdb.getDbDir(filename);
             if (file_name == null) return;
-            System.IO.StreamReader srX = null;
+            System.IO.StreamReader sr = null;
             double dvalue = 0;
             
             try {
-                srX = new System.IO.StreamReader(file_name);
+                sr = new System.IO.StreamReader(file_name);
                 // A field longer than 499 characters overruns this buffer. The exception is caught
                 // below.
                 char[] lbuf = new char[500];
@@ -306,13 +299,13 @@ namespace renravex {
                 string duration = null;
                 string distance = null;
                 string units = null;
-                string dateX = null;
+                string wdate = null;
                 
                 // Records hold six comma-separated fields: user, an unused field, distance, units,
                 // duration and a yyyy?MM?dd date. The date also ends with a comma. The line break
                 // therefore starts the next record's user field.
-                while (srX.Peek() >= 0) {
-                    srX.Read(lbuf, lcount,1);
+                while (sr.Peek() >= 0) {
+                    sr.Read(lbuf, lcount,1);
                     if (lbuf[lcount] == ',') {
                         ++fieldcount;
                         lbuf[lcount] = '\0';
@@ -332,10 +325,10 @@ namespace renravex {
                         } else if (fieldcount == 6) {
                             // Resetting here makes the next comma start a new record.
                             fieldcount = 0;
-                            dateX = new string(lbuf, 0, lcount);
-                            int wyear = int.Parse(dateX.Substring(0,4));
-                            int wmonth = int.Parse(dateX.Substring(5,2));
-                            int wday = int.Parse(dateX.Substring(8,2));
+                            wdate = new string(lbuf, 0, lcount);
+                            int wyear = int.Parse(wdate.Substring(0,4));
+                            int wmonth = int.Parse(wdate.Substring(5,2));
+                            int wday = int.Parse(wdate.Substring(8,2));
                             DateTime dt = new DateTime(wyear,wmonth,wday);
                             if (mygraph.sel_howfarback.Equals(mygraph.ETERNITY)) {
                                 if (first_time) {
@@ -384,10 +377,10 @@ namespace renravex {
                         lcount++;
                     }
                 }
-                srX.Close();
+                sr.Close();
             } catch {
-                if (srX != null) {
-                    srX.Close();
+                if (sr != null) {
+                    sr.Close();
                 }
             }
         }
@@ -422,26 +415,26 @@ namespace renravex {
             mygraph.sel_howfarback = howfarbacktogo;
             startdate = mygraph.getStartDate(howfarbacktogo);
             sel_units = units;
-            ArrayList calories_burned = new ArrayList();
+            ArrayList bar_values = new ArrayList();
             // Both files make one series of bars.
             mygraph.init();
             first_time = true;
             prev_dt = startdate;
             if (is_eval_version) {
-                getWorkoutHist(calories_burned, pdb.CARDIO_DEMO_HIST_FILENAME);
+                getWorkoutHist(bar_values, pdb.CARDIO_DEMO_HIST_FILENAME);
             } else {
-                getWorkoutHist(calories_burned, pdb.CARDIO_HIST_FILENAME);
+                getWorkoutHist(bar_values, pdb.CARDIO_HIST_FILENAME);
             }
             // Today's log is read after the history, so its bars come last.
-            getWorkoutHist(calories_burned, pdb.CARDIO_TODAY_FILENAME);
+            getWorkoutHist(bar_values, pdb.CARDIO_TODAY_FILENAME);
             // Pads to seven bars, counting the bars of both files.
             if (mygraph.sel_howfarback.Equals(mygraph.LAST7DAYS)) {
-                if (calories_burned.Count < 7) {
-                    int nmore = 7 - calories_burned.Count;
+                if (bar_values.Count < 7) {
+                    int nmore = 7 - bar_values.Count;
                     for (int j = 0;j < nmore;j++) {
                         prev_dt = prev_dt.AddDays(1);
                         mygraph.getLabel(prev_dt);
-                        calories_burned.Add((double)0);
+                        bar_values.Add((double)0);
                     }
                 }
             }
@@ -450,10 +443,10 @@ namespace renravex {
                 (mygraph.sel_howfarback.Equals(mygraph.LASTYEAR)) ||
                 (mygraph.sel_howfarback.Equals(mygraph.ETERNITY))) {
                 if (mygraph.last_label != null) {
-                    calories_burned.Add((double)0);
+                    bar_values.Add((double)0);
                 }
             }
-            int numdays = calories_burned.Count;
+            int numdays = bar_values.Count;
             graph1.SuspendLayout();
             graph1.Title.Text = this.Text;
             graph1.Clear();
@@ -475,7 +468,7 @@ namespace renravex {
             // All values go into a single series, drawn as bars by Plots[0].
             double[,] ys = new double[1,numdays];
             for (int i=0;i < numdays;++i) {
-                ys[0,i] = (double) calories_burned[i];
+                ys[0,i] = (double) bar_values[i];
             }
             graph1.YValues = ys;
             graph1.ResumeLayout();
