@@ -26,7 +26,7 @@ namespace renravex
 		private RadioButton KGRB;
 		private TextBox WeightTF;
 		private Label label3;
-		private Button button11;
+		private Button backspaceBut;
 		private Button button0;
 		private Button button9;
 		private Button button8;
@@ -73,7 +73,7 @@ namespace renravex
 			this.KGRB = new RadioButton();
 			this.WeightTF = new TextBox();
 			this.label3 = new Label();
-			this.button11 = new Button();
+			this.backspaceBut = new Button();
 			this.button0 = new Button();
 			this.button9 = new Button();
 			this.button8 = new Button();
@@ -186,14 +186,14 @@ namespace renravex
 			this.label3.Size = new System.Drawing.Size(48, 16);
 			this.label3.Text = "Weight";
 			// 
-			// button11
+			// backspaceBut
 			// 
-			this.button11.Location = new System.Drawing.Point(131, 206);
-			this.button11.Name = "button11";
-			this.button11.Size = new System.Drawing.Size(72, 20);
-			this.button11.TabIndex = 26;
-			this.button11.Text = "Backspace";
-			this.button11.Click += new System.EventHandler(this.button11_Click);
+			this.backspaceBut.Location = new System.Drawing.Point(131, 206);
+			this.backspaceBut.Name = "backspaceBut";
+			this.backspaceBut.Size = new System.Drawing.Size(72, 20);
+			this.backspaceBut.TabIndex = 26;
+			this.backspaceBut.Text = "Backspace";
+			this.backspaceBut.Click += new System.EventHandler(this.backspaceBut_Click);
 			// 
 			// button0
 			// 
@@ -309,7 +309,7 @@ namespace renravex
 			this.AutoScaleMode = AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(240, 268);
-			this.Controls.Add(this.button11);
+			this.Controls.Add(this.backspaceBut);
 			this.Controls.Add(this.button0);
 			this.Controls.Add(this.button9);
 			this.Controls.Add(this.button8);
@@ -406,7 +406,7 @@ namespace renravex
 			WeightTF.Text = WeightTF.Text + "0";
 		}
 
-		private void button11_Click(object sender, EventArgs e)
+		private void backspaceBut_Click(object sender, EventArgs e)
 		{
 			// Backspace on an empty field does nothing, so Remove is never called with a negative
 			// index.
@@ -424,7 +424,7 @@ namespace renravex
 
 		private void saveBut_Click(object sender, EventArgs e)
 		{
-			string sql_str;
+			string errmsg;
 
 			if (at.techniqueName == null || at.techniqueName.Length <= 0) {
 				MessageBox.Show("First select a technique.", "Invalid Input.");
@@ -455,13 +455,13 @@ namespace renravex
 			// chosen strings.
 			at.Sets = (string)SetCB.SelectedItem;
 			at.Reps = (string)RepsCB.SelectedItem;
-			sql_str = "";
-			// Nonzero return from save2db means failure; sql_str then holds its message.
-			if (at.save2db(cur_user, ref sql_str) == 0) {
+			errmsg = "";
+			// Nonzero return from save2db means failure; errmsg then holds its message.
+			if (at.save2db(cur_user, ref errmsg) == 0) {
 				MessageBox.Show("Workout Saved.", "Workout Saved");
 			}
 			else {
-				MessageBox.Show(sql_str, "Save error");
+				MessageBox.Show(errmsg, "Save error");
 			}
 		}
 	}
