@@ -923,10 +923,10 @@ namespace renravex
             // The handlers are attached here, after list_workouts, so filling the tree during
             // startup does not trigger selection handling.
             this.PrePlannedWorkoutsTreeView.AfterSelect += new
-                TreeViewEventHandler(AfterPrePlannedExpand);
+                TreeViewEventHandler(AfterPrePlannedSelect);
 
             this.FitTestTreeView.AfterSelect += new
-                TreeViewEventHandler(AfterFitTestExpand);
+                TreeViewEventHandler(AfterFitTestSelect);
 
         }
 
@@ -934,7 +934,7 @@ namespace renravex
         /// Only a leaf node counts as a workout file. Selecting a description node leaves
         /// SelectedPrePlannedFile as it was, which may be a file chosen earlier or still null.
         /// </summary>
-        void AfterPrePlannedExpand(object sender,
+        void AfterPrePlannedSelect(object sender,
                 System.Windows.Forms.TreeViewEventArgs e)
         {
             if (PrePlannedWorkoutsTreeView.Nodes.Count <= 0)
@@ -960,10 +960,10 @@ namespace renravex
         /// </summary>
         void showform(string bodypart)
         {
-            BodyChartTreeView tab1 = new BodyChartTreeView(alltechs, cur_user, eval_version.getEvalState(),bodypart);
+            BodyChartTreeView bctv = new BodyChartTreeView(alltechs, cur_user, eval_version.getEvalState(),bodypart);
 
-            tab1.ShowDialog();
-            tab1.Close();
+            bctv.ShowDialog();
+            bctv.Close();
 
         }
 
@@ -1208,7 +1208,7 @@ namespace renravex
         /// the result and reports it against the norms. The test is identified by the node Text,
         /// not its Tag, so node text must match the FitTest name constants.
         /// </summary>
-        void AfterFitTestExpand(object sender, System.Windows.Forms.TreeViewEventArgs e)
+        void AfterFitTestSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
             if (FitTestTreeView.Nodes.Count <= 0)
                 return;
