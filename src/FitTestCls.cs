@@ -98,7 +98,7 @@ namespace renravex
 				reader = new System.IO.StreamReader(filename);
 				char[] tmp = new char[500];
 				int tmp_cnt = 0;
-				int full_rec_cnt = 0;
+				int field_cnt = 0;
 				while (reader.Peek() >= 0)
 				{
 
@@ -107,9 +107,9 @@ namespace renravex
 					// tmp[0..tmp_cnt) and the next field starts again at index 0.
 					if (tmp[tmp_cnt] == ',')
 					{
-						full_rec_cnt++;
+						field_cnt++;
 						tmp[tmp_cnt] = '\0';
-						if (full_rec_cnt == 1)
+						if (field_cnt == 1)
 						{
 							int offset=0;
 							// Only the sex field strips line breaks, and only from its first two
@@ -119,11 +119,11 @@ namespace renravex
 							if (tmp[1] == '\r' || tmp[1] == '\n') offset++;
 							sex = new String(tmp, offset, tmp_cnt - offset);
 						}
-						else if (full_rec_cnt == 2)
+						else if (field_cnt == 2)
 							height_cm = new String(tmp, 0, tmp_cnt);
-						else if (full_rec_cnt == 3)
+						else if (field_cnt == 3)
 							birthyr = new String(tmp, 0, tmp_cnt);
-						else if (full_rec_cnt == 4)
+						else if (field_cnt == 4)
 						{
 							entrydate = new String(tmp, 0, tmp_cnt);
 							reader.Close();
@@ -212,7 +212,6 @@ namespace renravex
 			Norms = NOT_AVAIL;
 			int age = -1;
 			double cms;
-			double cms_ht;
 
 			if (FitTst.Equals(PUSH_UPS_TEST))
 			{
@@ -229,8 +228,8 @@ namespace renravex
 				parseFitTstData(data);
 				// Sit and reach and vertical jump are rated in centimetres after conversion, while
 				// push-ups and sit-ups use the raw count.
-				cms_ht = getCM();
-				Norms = sitreach_norms(age, sex, cms_ht); 
+				cms = getCM();
+				Norms = sitreach_norms(age, sex, cms); 
 			}
 			else if (FitTst.Equals(SIT_UPS_TEST))
 			{

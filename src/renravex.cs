@@ -85,21 +85,21 @@ namespace renravex {
 		public string getDow(DateTime dstamp) {
 			// Matches the English day names that DayOfWeek.ToString gives and maps each to a
 			// two-letter label.
-			string tmp2 = dstamp.DayOfWeek.ToString();
+			string dayname = dstamp.DayOfWeek.ToString();
 			string dowstr = null;
-			if (tmp2.Equals("Monday")) {
+			if (dayname.Equals("Monday")) {
 				dowstr = "Mo";
-			} else if (tmp2.Equals("Tuesday")) {
+			} else if (dayname.Equals("Tuesday")) {
 				dowstr = "Tu";
-			} else if (tmp2.Equals("Wednesday")) {
+			} else if (dayname.Equals("Wednesday")) {
 				dowstr = "We";
-			} else if (tmp2.Equals("Thursday")) {
+			} else if (dayname.Equals("Thursday")) {
 				dowstr = "Th";
-			} else if (tmp2.Equals("Friday")) {
+			} else if (dayname.Equals("Friday")) {
 				dowstr = "Fr";
-			} else if (tmp2.Equals("Saturday")) {
+			} else if (dayname.Equals("Saturday")) {
 				dowstr = "Sa";
-			} else if (tmp2.Equals("Sunday")) {
+			} else if (dayname.Equals("Sunday")) {
 				dowstr = "Su";
 			}
 			return(dowstr);
@@ -346,9 +346,9 @@ namespace renravex {
 		}
 
 		public void smartGridCellClickHandler(object sender, Resco.Controls.SmartGrid.CellEventArgs e) {
-			Cell checkboxcell = e.Cell;
+			Cell headercell = e.Cell;
 			// Header text is used as the column name for sorting.
-			string colname = checkboxcell.Text;
+			string colname = headercell.Text;
 			sortTable(colname);
 		}
 
