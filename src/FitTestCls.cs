@@ -618,7 +618,7 @@ namespace renravex
 				else
 					return "Age out of range";
 			}
-			// Also reached for fractional results that fall in the gap between two integer bands.
+			// Reached only if no band in the matched age group fires.
 			return NOT_AVAIL;
 
 		}
@@ -982,7 +982,7 @@ namespace renravex
 				else
 					return "Age out of range";
 			}
-			// Reached for results between bands or a gap in a table.
+			// Reached only if no band in the matched age group fires.
 			return NOT_AVAIL;
 
 		}
