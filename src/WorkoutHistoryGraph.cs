@@ -258,7 +258,7 @@ namespace renravex
 				int len = 500;
 				int read = 0;
 				int field = 0;
-				aTechnique amyTechnique = new aTechnique ();
+				aTechnique at = new aTechnique ();
 				string username = null;
 				// A field of 500 or more characters makes Read run past the buffer, and the catch
 				// below then stops reading this file.
@@ -287,41 +287,41 @@ namespace renravex
 							username = new string (charbuf, offset, read-offset);
 						}
 						else if (field ==2) {
-							amyTechnique.techniqueName = new string (charbuf, 0,read);
+							at.techniqueName = new string (charbuf, 0,read);
 						}
 						else if (field ==3) {
-							amyTechnique.WeightValue = new string (charbuf, 0,read);
+							at.WeightValue = new string (charbuf, 0,read);
 						}
 						else if (field ==4) {
-							amyTechnique.Units = new string (charbuf, 0, read);
+							at.Units = new string (charbuf, 0, read);
 						}
 						else if (field ==5) {
-							amyTechnique.Sets = new string (charbuf, 0, read);
+							at.Sets = new string (charbuf, 0, read);
 						}
 						else if (field ==6) {
-							amyTechnique.Reps = new string (charbuf, 0, read);
+							at.Reps = new string (charbuf, 0, read);
 						}
 						else if (field ==7) {
-							amyTechnique.equipmentName = new string (charbuf, 0, read);
+							at.equipmentName = new string (charbuf, 0, read);
 						}
 						else if (field==8) {
 								// Resetting to 0 here makes the next comma start the next record's
 								// username field.
 								field = 0;
-							amyTechnique.WorkoutDate = new string (charbuf, 0, read);
+							at.WorkoutDate = new string (charbuf, 0, read);
 								
 							// The date is read by position, so any separator works. For example,
 							// "2006-10-05" gives 2006, 10 and 5. A shorter or non-numeric date
 							// throws, and the catch ends parsing of this file.
-							int yr = int.Parse (amyTechnique.WorkoutDate.Substring (0, 4));
-							int mo = int.Parse (amyTechnique.WorkoutDate.Substring (5, 2));
-							int day = int.Parse (amyTechnique.WorkoutDate.Substring (8, 2));
+							int yr = int.Parse (at.WorkoutDate.Substring (0, 4));
+							int mo = int.Parse (at.WorkoutDate.Substring (5, 2));
+							int day = int.Parse (at.WorkoutDate.Substring (8, 2));
 							DateTime thisday = new DateTime (yr, mo, day);
 									
 							if (mygraph.sel_howfarback.Equals (mygraph.ETERNITY) || (thisday >=startdate)) {
 								// A null cur_user matches only rows saved under NO_USER.
-								if (username.Equals (cur_user) || ((cur_user == null) && username.Equals (amyTechnique.NO_USER))) { 
-									add2ChoiceBox (TechniqueNameCB, amyTechnique.techniqueName);
+								if (username.Equals (cur_user) || ((cur_user == null) && username.Equals (at.NO_USER))) { 
+									add2ChoiceBox (TechniqueNameCB, at.techniqueName);
 								}
 							}
 						}
@@ -382,7 +382,7 @@ namespace renravex
 				int len = 500;
 				int read = 0;
 				int field = 0;
-				aTechnique amyTechnique = new aTechnique ();
+				aTechnique at = new aTechnique ();
 				string username = null;
 				char[] charbuf = new char [len];
 						
@@ -405,45 +405,45 @@ namespace renravex
 							username = new string (charbuf, offset, read-offset);
 						}
 						else if (field ==2) {
-							amyTechnique.techniqueName = new string (charbuf, 0,read);
+							at.techniqueName = new string (charbuf, 0,read);
 						}
 						else if (field ==3) {
-							amyTechnique.WeightValue = new string (charbuf, 0,read);
+							at.WeightValue = new string (charbuf, 0,read);
 						}
 						else if (field ==4) {
-							amyTechnique.Units = new string (charbuf, 0, read);
+							at.Units = new string (charbuf, 0, read);
 						}
 						else if (field ==5) {
-							amyTechnique.Sets = new string (charbuf, 0, read);
+							at.Sets = new string (charbuf, 0, read);
 						}
 						else if (field ==6) {
-							amyTechnique.Reps = new string (charbuf, 0, read);
+							at.Reps = new string (charbuf, 0, read);
 						}
 						else if (field ==7) {
-							amyTechnique.equipmentName = new string (charbuf, 0, read);
+							at.equipmentName = new string (charbuf, 0, read);
 						}
 						else if (field==8) {
 							field = 0;
 							// Rows for other techniques are skipped before their date is parsed.
-							if ((sel_technique != null) && (amyTechnique.techniqueName.Equals (sel_technique))) {
-								amyTechnique.WorkoutDate = new string (charbuf, 0, read);
+							if ((sel_technique != null) && (at.techniqueName.Equals (sel_technique))) {
+								at.WorkoutDate = new string (charbuf, 0, read);
 								
-								int yr = int.Parse (amyTechnique.WorkoutDate.Substring (0, 4));
-								int mo = int.Parse (amyTechnique.WorkoutDate.Substring (5, 2));
-								int day = int.Parse (amyTechnique.WorkoutDate.Substring (8, 2));
+								int yr = int.Parse (at.WorkoutDate.Substring (0, 4));
+								int mo = int.Parse (at.WorkoutDate.Substring (5, 2));
+								int day = int.Parse (at.WorkoutDate.Substring (8, 2));
 								DateTime thisday = new DateTime (yr, mo, day);
 									
 								if (mygraph.sel_howfarback.Equals (mygraph.ETERNITY) || (thisday >=startdate)) {
-									if (username.Equals (cur_user) || ((cur_user == null) && username.Equals (amyTechnique.NO_USER))) { 
+									if (username.Equals (cur_user) || ((cur_user == null) && username.Equals (at.NO_USER))) { 
 
 										mygraph.getLabel (thisday);
 										// The row's three values are converted before any is added,
 										// so a value that is not a number adds none and the three
 										// lists always have the same length.
 										ArrayList row = new ArrayList ();
-										add_to_chart (amyTechnique.Sets, row);
-										add_to_chart (amyTechnique.Reps, row);
-										add_to_chart (amyTechnique.WeightValue, row);
+										add_to_chart (at.Sets, row);
+										add_to_chart (at.Reps, row);
+										add_to_chart (at.WeightValue, row);
 										sets_al.Add (row [0]);
 										reps_al.Add (row [1]);
 										weight_al.Add (row [2]);
